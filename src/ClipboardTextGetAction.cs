@@ -1,0 +1,20 @@
+namespace GenRpa
+{
+    public class ClipboardTextGetAction : DefaultAction
+    {
+        public override string ToStringContent()
+        {
+            return string.Concat(BuildLabelString(ModelString.ContentLabel_Variable), Variable);
+        }
+
+        /// <summary>
+        /// The text is stored under the fixed name "Clipboard"; an empty clipboard stores an empty
+        /// string.
+        /// </summary>
+        protected override void RunInternal()
+        {
+            string value = ClipboardHelper.GetText();
+            ProcessVariableDictionary.AddVariableValue("Clipboard", new ProcessVariableValue(value));
+        }
+    }
+}
