@@ -8,13 +8,12 @@ namespace GenRpa
         }
 
         /// <summary>
-        /// The text is stored under the fixed name "Clipboard"; an empty clipboard stores an empty
-        /// string.
+        /// The text is stored under Variable; an empty clipboard stores an empty string.
         /// </summary>
         protected override void RunInternal()
         {
             string value = ClipboardHelper.GetText();
-            ProcessVariableDictionary.AddVariableValue("Clipboard", new ProcessVariableValue(value));
+            AddVariableValue(Variable, value);
         }
     }
 }

@@ -39,10 +39,10 @@ namespace GenRpa
                     RemoveVariable();
                 }
 
+                _variable = value;
+
                 if(string.IsNullOrEmpty(value) == false)
                 {
-                    _variable = value;
-
                     // Registration keeps an existing value; only a new name is added, with null.
                     ProcessVariableDictionary.AddVariable(_variable);
                 }
