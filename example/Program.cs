@@ -27,7 +27,7 @@ Run(new FolderFileListGetAction { Path = inbox, Variable = "@files" },
 Run(new FileMoveAction { FileName = "a.txt", Path = inbox, TargetPath = outbox },
     () => "out now holds: " + string.Join(", ", Directory.GetFiles(outbox)));
 Run(new FolderMoveAction { Path = outbox, TargetPath = inbox },
-    () => "out is now at: " + Path.Combine(inbox, "out") + " " + Directory.Exists(Path.Combine(inbox, "out")));
+    () => "out now under in: " + Directory.Exists(Path.Combine(inbox, "out")));
 Run(new FileDeleteAction { Path = Path.Combine(inbox, "b.txt") },
     () => "b.txt exists: " + File.Exists(Path.Combine(inbox, "b.txt")));
 ProcessVariableDictionary.AddVariableValue("@name", new ProcessVariableValue("GenRpa"));
