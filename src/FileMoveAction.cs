@@ -63,6 +63,13 @@ namespace GenRpa
             // still succeeds.
             if (File.Exists(sourcePath) == true && Directory.Exists(TargetPath) == true)
             {
+                // A target that is the Path folder leaves the file in place; deleting the
+                // destination there would delete the source.
+                if (System.IO.Path.GetFullPath(destinationPath) == System.IO.Path.GetFullPath(sourcePath))
+                {
+                    return;
+                }
+
                 if (File.Exists(destinationPath) == true)
                 {
                     // File.Move(string, string) throws if the destination exists, so an existing

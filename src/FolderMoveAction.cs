@@ -18,6 +18,13 @@ namespace GenRpa
                 // "C:\out" becomes "C:\out\data".
                 string destinationPath = System.IO.Path.Combine(TargetPath, folderName);
 
+                // A target that already holds this folder leaves it in place; deleting the
+                // destination there would delete the source.
+                if (System.IO.Path.GetFullPath(destinationPath) == System.IO.Path.TrimEndingDirectorySeparator(directoryInfo.FullName))
+                {
+                    return;
+                }
+
                 if(Directory.Exists(destinationPath) == true)
                 {
                     // Directory.Move fails when the destination exists, so an existing folder

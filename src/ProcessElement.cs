@@ -129,11 +129,11 @@ namespace GenRpa
             }
             else if(IsVariableValue(variable) == true)
             {
-                // Lookup uses the full string, '@' included. An unknown name gives an empty
-                // string, and a declared name with no value yet returns null.
+                // Lookup uses the full string, '@' included. An unknown name, or a declared name
+                // with no value yet, gives an empty string.
                 if(ProcessVariableDictionary.HasVariableValue(variable) == true)
                 {
-                    return ProcessVariableDictionary.GetVariableValue(variable);
+                    return ProcessVariableDictionary.GetVariableValue(variable) ?? new ProcessVariableValue(string.Empty);
                 }
                 else
                 {

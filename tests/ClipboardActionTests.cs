@@ -24,6 +24,9 @@ namespace GenRpa.Tests
             Assert.Equal("Kim", WriteAndReadBack("@name"));
             Assert.Equal("Hi Kim 3", WriteAndReadBack("$Hi {0} {1},@name, @n"));
             Assert.Equal(string.Empty, WriteAndReadBack("@unknown"));
+
+            ProcessVariableDictionary.AddVariable("@declared");
+            Assert.Equal("Hi ", WriteAndReadBack("$Hi {0},@declared"));
         }
 
         [Fact]

@@ -35,6 +35,10 @@ namespace GenRpa.Tests
             move.TargetPath = Path.Combine(TempFolder, "missing");
             Assert.True(RunAndReport(move).IsSuccess);
             Assert.True(File.Exists(Path.Combine(source, "a.txt")));
+
+            move.TargetPath = source;
+            Assert.True(RunAndReport(move).IsSuccess);
+            Assert.True(File.Exists(Path.Combine(source, "a.txt")));
         }
 
         [Fact]
@@ -70,6 +74,9 @@ namespace GenRpa.Tests
             Assert.False(Directory.Exists(folder));
             Assert.True(File.Exists(Path.Combine(target, "data", "new.txt")));
             Assert.False(File.Exists(Path.Combine(target, "data", "old.txt")));
+
+            Assert.True(RunAndReport(new FolderMoveAction { Path = Path.Combine(target, "data"), TargetPath = target }).IsSuccess);
+            Assert.True(File.Exists(Path.Combine(target, "data", "new.txt")));
             Assert.False(RunAndReport(new FolderMoveAction { Path = folder }).IsSuccess);
         }
 
