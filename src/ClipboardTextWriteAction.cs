@@ -46,7 +46,7 @@ namespace GenRpa
         protected override void RunInternal()
         {
             // An empty Value fails the run before the clipboard is opened.
-            CheckStringNullOrEmpty("값", Value);
+            CheckStringNullOrEmpty(ModelString.ContentLabel_Value, Value);
             
             // A missing '@' variable resolves to an empty string, so the clipboard is then emptied
             // of text.
