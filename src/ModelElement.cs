@@ -22,7 +22,7 @@ namespace GenRpa
 
         ModelElementInfo ToModelElementInfo();
         List<PropertyInfo> ToProperties();
-        void LoadProperties(List<PropertyInfo> toObject);
+        void LoadProperties(List<PropertyInfo> properties);
         void AddOwnedElement(IModelElement ownedElement);
         void RemoveOwnedElement(IModelElement ownedElement);
         void ClearVariable();
