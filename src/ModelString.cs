@@ -79,7 +79,8 @@ namespace GenRpa
     }
 
     /// <summary>
-    /// Names for ProcessVariableValue.Type. ProcessVariableValue's constructor assigns only Number and String.
+    /// Names for ProcessVariableValue.Type. ProcessVariableValue's constructor assigns only Number
+    /// and String.
     /// </summary>
     public static class VariableType
     {
